@@ -379,7 +379,7 @@ namespace RenreDor
         public static Rectangle GetRotate(Rectangle rect)
 
         { 
-                double ratiow = (double)Globel.Height / (double)Globel.Width;
+                double ratiow = (double)Globel.Height / Globel.Width;
                 double newx = rect.X * ratiow;
                 double newwidth = rect.Width * ratiow;
 
